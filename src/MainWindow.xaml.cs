@@ -1029,7 +1029,7 @@ namespace jsEditor
                     }
                     else
                     {
-                        this.SaveAs(btn_Click);
+                        this.Save(btn_Click);
                     }
                     break;
 
@@ -1059,12 +1059,15 @@ namespace jsEditor
                 switch (btn_Click)
                 {
                     case "htmlSaveBtn_Click":
+                        File.WriteAllText(htmlFileName, string.Join(Environment.NewLine, htmlEditorPanel.Children.OfType<TextEditor>().Select(editArea => editArea.Text)));
                         break;
 
                     case "cssSaveBtn_Click":
+                        File.WriteAllText(cssFileName, string.Join(Environment.NewLine, cssEditorPanel.Children.OfType<TextEditor>().Select(editArea => editArea.Text)));
                         break;
 
                     case "jsSaveBtn_Click":
+                        File.WriteAllText(jsFileName, string.Join(Environment.NewLine, jsEditorPanel.Children.OfType<TextEditor>().Select(editArea => editArea.Text)));
                         break;
                 }
 
