@@ -1,6 +1,6 @@
 // Windows API Code Pack（Microsoft.WindowsAPICodePack.Dialogs）の代替です。
 // このマシンのパッケージソースは提供していないため、MainWindow.xaml.cs が呼ぶメンバーだけを用意し、
-// WPF 自身の Microsoft.Win32.OpenFolderDialog / OpenFileDialog に処理を渡します。
+// WPF 自身の Microsoft.Win32.OpenFolderDialog に処理を渡します（MainWindow はフォルダ選択だけに使うため）。
 using Microsoft.Win32;
 
 namespace Microsoft.WindowsAPICodePack.Dialogs
@@ -15,12 +15,12 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
     }
 
     /// <summary>
-    /// ファイル・フォルダを開くダイアログ
+    /// フォルダを開くダイアログ
     /// </summary>
     public class CommonOpenFileDialog
     {
         /// <summary>
-        /// trueの場合はフォルダを選択する
+        /// trueの場合はフォルダを選択する（この代替は常にフォルダを選択する）
         /// </summary>
         public bool IsFolderPicker { get; set; }
 
@@ -30,7 +30,7 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
         public string InitialDirectory { get; set; }
 
         /// <summary>
-        /// 選択されたフォルダまたはファイルのパス
+        /// 選択されたフォルダのパス
         /// </summary>
         public string FileName { get; private set; }
 
@@ -39,23 +39,11 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
         /// </summary>
         public CommonFileDialogResult ShowDialog()
         {
-            if (IsFolderPicker)
+            OpenFolderDialog folderDialog = new OpenFolderDialog { InitialDirectory = InitialDirectory };
+            if (folderDialog.ShowDialog() == true)
             {
-                OpenFolderDialog folderDialog = new OpenFolderDialog { InitialDirectory = InitialDirectory };
-                if (folderDialog.ShowDialog() == true)
-                {
-                    FileName = folderDialog.FolderName;
-                    return CommonFileDialogResult.Ok;
-                }
-            }
-            else
-            {
-                OpenFileDialog fileDialog = new OpenFileDialog { InitialDirectory = InitialDirectory };
-                if (fileDialog.ShowDialog() == true)
-                {
-                    FileName = fileDialog.FileName;
-                    return CommonFileDialogResult.Ok;
-                }
+                FileName = folderDialog.FolderName;
+                return CommonFileDialogResult.Ok;
             }
             return CommonFileDialogResult.Cancel;
         }
