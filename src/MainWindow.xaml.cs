@@ -628,6 +628,11 @@ namespace jsEditor
                     cssSettingsList.Clear();
                     jsSettingsList.Clear();
 
+                    // 開けなかったフォルダのファイルを空のパネルで上書きしないように、保存先と保存・再読込ボタンを開く前の状態に戻す
+                    htmlFileName = cssFileName = jsFileName = null;
+                    saveUpdateButton1.IsEnabled = false;
+                    refreshButton.IsEnabled = false;
+
                     this.Title = appName;
                 }
             }
